@@ -1,0 +1,23 @@
+// Stand-in for the BepInEx plugin loader: only what the plugin calls.
+using UnityEngine;
+
+namespace BepInEx
+{
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class BepInPlugin : Attribute
+	{
+		public BepInPlugin(string GUID, string Name, string Version)
+		{
+		}
+	}
+
+	public class BaseUnityPlugin : MonoBehaviour
+	{
+		protected ManualLogSource Logger { get; } = new();
+	}
+
+	public sealed class ManualLogSource
+	{
+		public void LogInfo(object data) => Console.WriteLine(data);
+	}
+}
