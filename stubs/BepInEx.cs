@@ -1,9 +1,8 @@
-// Stand-in for the BepInEx plugin loader: only what the plugin calls.
+// Stand-in for the BepInEx plugin loader.
 using UnityEngine;
 
 namespace BepInEx
 {
-	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class BepInPlugin : Attribute
 	{
 		public BepInPlugin(string GUID, string Name, string Version)

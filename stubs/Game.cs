@@ -1,4 +1,4 @@
-// Stand-in for the game's own classes: only the members that the plugin, the example and the tests use.
+// Stand-in for the game's own classes.
 using UnityEngine;
 
 namespace Landfall.TABS
@@ -7,9 +7,9 @@ namespace Landfall.TABS
 	{
 		private static readonly Dictionary<Type, object> services = new();
 
-		public static T GetService<T>() where T : class => services.GetValueOrDefault(typeof(T)) as T;
+		public static T GetService<T>() => (T)services.GetValueOrDefault(typeof(T));
 
-		public static void AddService<T>(T service) where T : class => services[typeof(T)] = service;
+		public static void AddService(object service) => services[service.GetType()] = service;
 	}
 
 	public class GlobalSettingsHandler : MonoBehaviour
@@ -33,7 +33,6 @@ namespace Landfall.TABS
 
 		public event Action<int> OnValueChanged;
 
-		// What the settings menu calls when the player picks an option.
 		public void ChangeValue(int index) => OnValueChanged?.Invoke(index);
 	}
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: only what the plugin, the example and the tests call.
+// Stand-in for the Unity engine.
 using System.Collections;
 using System.Reflection;
 
@@ -11,12 +11,11 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		// Creates the component and sends it the engine's Awake and then Start messages.
 		public T AddComponent<T>() where T : MonoBehaviour, new()
 		{
 			var component = new T();
 			foreach (var message in new[] { "Awake", "Start" })
-				typeof(T).GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(component, null);
+				typeof(T).GetMethod(message, ~BindingFlags.Default)?.Invoke(component, null);
 			return component;
 		}
 	}
@@ -25,28 +24,19 @@ namespace UnityEngine
 	{
 		private static readonly List<IEnumerator> coroutines = new();
 
-		public void StartCoroutine(IEnumerator routine)
-		{
-			if (routine.MoveNext()) coroutines.Add(routine);
-		}
+		public void StartCoroutine(IEnumerator routine) => coroutines.Add(routine);
 
-		// One frame of the engine's loop: resumes each coroutine that no WaitUntil holds back.
 		public static void RunFrame()
 		{
 			foreach (var routine in coroutines.ToList())
-				if (!(routine.Current is WaitUntil wait && !wait.predicate()) && !routine.MoveNext())
+				if (!(routine.Current is WaitUntil wait && wait.keepWaiting) && !routine.MoveNext())
 					coroutines.Remove(routine);
 		}
 	}
 
-	public sealed class WaitUntil
+	public sealed class WaitUntil(Func<bool> predicate)
 	{
-		internal readonly Func<bool> predicate;
-
-		public WaitUntil(Func<bool> predicate)
-		{
-			this.predicate = predicate;
-		}
+		internal bool keepWaiting => !predicate();
 	}
 
 	public sealed class AnimationCurve

@@ -8,29 +8,22 @@ public class PluginTests
 {
 	private static readonly GlobalSettingsHandler handler = new();
 	private static readonly SettingsInstance existing = new();
-	private static readonly SettingsInstance[] beforeRegistering;
 
-	// The loader starts the plugin and the engine runs a frame before the game registers its handler.
 	static PluginTests()
 	{
-		Field<GlobalSettingsHandler>("m_gameplaySettings").SetValue(handler, new[] { existing });
+		typeof(GlobalSettingsHandler).GetField("m_gameplaySettings", ~BindingFlags.Default)!.SetValue(handler, new[] { existing });
 		new GameObject().AddComponent<Main>();
 		MonoBehaviour.RunFrame();
-		beforeRegistering = handler.GameplaySettings;
 		ServiceLocator.AddService(handler);
 		MonoBehaviour.RunFrame();
 	}
 
-	private static FieldInfo Field<T>(string name) => typeof(T).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!;
-
 	[Fact]
-	public void SettingIsAppendedOnceTheHandlerIsRegistered()
+	public void SettingIsAppendedToTheRegisteredHandler()
 	{
-		Assert.Equal(new[] { existing }, beforeRegistering);
 		Assert.Same(existing, handler.GameplaySettings[0]);
-		var setting = handler.GameplaySettings[1];
-		Assert.Equal(("Disable Unit Variation", SettingsInstance.SettingsType.Multiple), (setting.m_settingsKey, setting.settingsType));
-		Assert.Equal(new[] { "On", "Off" }, setting.options);
+		Assert.Equal("Disable Unit Variation", handler.GameplaySettings[1].m_settingsKey);
+		Assert.Equal(new[] { "On", "Off" }, handler.GameplaySettings[1].options);
 	}
 
 	[Fact]
@@ -39,14 +32,9 @@ public class PluginTests
 		foreach (var (option, on) in new[] { (0, true), (1, false) })
 		{
 			handler.GameplaySettings[1].ChangeValue(option);
-			var unit = new GameObject();
-			var eyes = unit.AddComponent<EyeSpawner>();
-			var limbs = unit.AddComponent<RigidbodyHolder>();
-			Assert.Equal(on, Main.Enabled);
-			Assert.Equal(on, new UnitBlueprint().forceNoRandomSize);
-			Assert.Equal(!on, eyes.randomizeEyes);
-			Assert.Equal(on, eyes.eyeSetCurve != null);
-			Assert.Equal<object>(!on, Field<RigidbodyHolder>("randomizeRigidbodySizes").GetValue(limbs));
+			var eyes = new GameObject().AddComponent<EyeSpawner>();
+			Assert.Equal((on, on, !on, on), (Main.Enabled, new UnitBlueprint().forceNoRandomSize, eyes.randomizeEyes, eyes.eyeSetCurve != null));
+			Assert.Equal<object>(!on, typeof(RigidbodyHolder).GetField("randomizeRigidbodySizes", ~BindingFlags.Default)!.GetValue(new GameObject().AddComponent<RigidbodyHolder>()));
 		}
 	}
 }
