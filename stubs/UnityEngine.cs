@@ -24,7 +24,10 @@ namespace UnityEngine
 	{
 		private static readonly List<IEnumerator> coroutines = new();
 
-		public void StartCoroutine(IEnumerator routine) => coroutines.Add(routine);
+		public void StartCoroutine(IEnumerator routine)
+		{
+			if (routine.MoveNext()) coroutines.Add(routine);
+		}
 
 		public static void RunFrame()
 		{

@@ -19,7 +19,7 @@ public class PluginTests
 	}
 
 	[Fact]
-	public void SettingIsAppendedToTheRegisteredHandler()
+	public void SettingIsAppendedOnceRegistered()
 	{
 		Assert.Same(existing, handler.GameplaySettings[0]);
 		Assert.Equal("Disable Unit Variation", handler.GameplaySettings[1].m_settingsKey);
